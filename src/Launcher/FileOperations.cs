@@ -30,8 +30,8 @@ namespace Launcher
 
             public bool HasMoreLines()
             {
-                // Returns true once the reader has reached the end.
-                return this.reader.EndOfStream;
+                // Returns false once the reader has reached the end.
+                return !this.reader.EndOfStream;
             }
 
             public string ReadAll()
