@@ -81,13 +81,13 @@ namespace Launcher
                         n12 = Encoding.Unicode.GetBytes(n15);
                         n9 = s.Send(n12);
                         n14 = "";
-                        // Takes the Available count before sleeping, then receives exactly that
-                        // many bytes, and repeats until the accumulated UTF-16 text ends with the
+                        // Sleeps, then takes the Available count and receives exactly that many
+                        // bytes, and repeats until the accumulated UTF-16 text ends with the
                         // marker.
                         do
                         {
-                            n10 = s.Available;
                             Thread.Sleep(PackedDataReader.ReadInt32(152));
+                            n10 = s.Available;
                             byte[] b = new byte[n10];
                             n11 = s.Receive(b, 0, n10, SocketFlags.None);
                             n14+=Encoding.Unicode.GetString(b);
