@@ -17,12 +17,7 @@ namespace Launcher
 
 		private PacketInfo currentDocument = null;
 
-		private List<DocumentBinder> bindings = null;
-
 		private PageDownloader settings;
-
-		private TextBox nameTextBox;
-		private TextBox pathTextBox;
 
 		#endregion
 
@@ -32,13 +27,7 @@ namespace Launcher
 
 		private Button cancelButton;
 
-		private ComboBox ComboA37;
-		private ComboBox ComboB37;
-
 		private Button Button38;
-
-		private ComboBox ComboA38;
-		private ComboBox ComboB38;
 
 		private Button Button39;
 		#endregion

@@ -14,8 +14,8 @@ namespace Launcher
 			{
 				CloseIfNotSuppressed();
 				VerifyLogin();
-				string selectionKey = BuildSelectionKey(PackedStringReader.ReadString(34151), ComboA43, ComboB43);
-				string selectionValue = LookupSelection(selectionKey);
+				string selectionKey = ComposeSelection(PackedStringReader.ReadString(34151), ComboA43, ComboB43);
+				string selectionValue = LookupSource(selectionKey);
 				if (StringEquality.Call(selectionValue, ""))
 				{
 					return;
@@ -26,14 +26,14 @@ namespace Launcher
 					return;
 				}
 				SendRequestAndDecode(settings.MachineId, HostKeyReader.Invoke(Sentinel81.Invoke(Sentinel99.Trim(TextGetter.Invoke(pathTextBox), PackedStringReader.ReadString(1390), ""))));
-				currentDocument = new PacketInfo(selectionKey, InternalHolder016.Call(selectionValue), InternalHolder016.Call(selectionValue), "");
+				currentDocument = new PacketInfo(selectionKey, InternalHolder016.Invoke(selectionValue), InternalHolder016.Invoke(selectionValue), "");
 				bindings = InternalHolder064.Call();
 				Sentinel31.Invoke(Button44, PackedDataReader.ReadInt32(34444) != 0);
 				ArrayList arrayList = Sentinel77.Call();
 				SearchCriteria criteria = new SearchCriteria(Sentinel99.Trim(TextGetter.Invoke(pathTextBox), PackedStringReader.ReadString(1390), ""), TextGetter.Invoke(nameTextBox));
 				DocumentBinder binder = new DocumentBinder(currentDocument, this);
 				Sentinel58.Invoke(bindings, binder);
-				binder.Submit(criteria);
+				binder.Apply(criteria);
 				Sentinel31.Invoke(Button44, PackedDataReader.ReadInt32(34448) != 0);
 				LabelTextSetter.Invoke(Button44, PackedStringReader.ReadString(35720));
 				Sentinel54.Invoke(StatusLabel, PackedStringReader.ReadString(48531));
@@ -83,7 +83,7 @@ namespace Launcher
 		{
 			Sentinel25.Invoke(Sentinel87.Invoke(ComboB43));
 			XmlDocument xmlDocument = Sentinel15.Call();
-			XmlLoader.Invoke(xmlDocument, StartUrlProvider.Call());
+			XmlLoader.Load(xmlDocument, StartUrlProvider.Invoke());
 			IEnumerator enumerator = ProtectedHolder049.Invoke(NodeAccessor.Invoke(Sentinel37.Invoke(NodeAccessor.Invoke(xmlDocument), PackedDataReader.ReadInt32(34472))));
 			try
 			{
@@ -150,8 +150,8 @@ namespace Launcher
 			{
 				CloseIfNotSuppressed();
 				VerifyLogin();
-				string selectionKey = BuildSelectionKey(PackedStringReader.ReadString(34180), ComboA39, ComboB39);
-				string selectionValue = LookupSelection(selectionKey);
+				string selectionKey = ComposeSelection(PackedStringReader.ReadString(34180), ComboA39, ComboB39);
+				string selectionValue = LookupSource(selectionKey);
 				if (StringEquality.Call(selectionValue, ""))
 				{
 					return;
@@ -162,14 +162,14 @@ namespace Launcher
 					return;
 				}
 				SendRequestAndDecode(settings.MachineId, HostKeyReader.Invoke(Sentinel81.Invoke(Sentinel99.Trim(TextGetter.Invoke(pathTextBox), PackedStringReader.ReadString(1390), ""))));
-				currentDocument = new PacketInfo(selectionKey, InternalHolder016.Call(selectionValue), InternalHolder016.Call(selectionValue), "");
+				currentDocument = new PacketInfo(selectionKey, InternalHolder016.Invoke(selectionValue), InternalHolder016.Invoke(selectionValue), "");
 				bindings = InternalHolder064.Call();
 				Sentinel31.Invoke(Button40, PackedDataReader.ReadInt32(34488) != 0);
 				ArrayList arrayList = Sentinel77.Call();
 				SearchCriteria criteria = new SearchCriteria(Sentinel99.Trim(TextGetter.Invoke(pathTextBox), PackedStringReader.ReadString(1390), ""), TextGetter.Invoke(nameTextBox));
 				DocumentBinder binder = new DocumentBinder(currentDocument, this);
 				Sentinel58.Invoke(bindings, binder);
-				binder.Submit(criteria);
+				binder.Apply(criteria);
 				Sentinel31.Invoke(Button40, PackedDataReader.ReadInt32(34492) != 0);
 				LabelTextSetter.Invoke(Button40, PackedStringReader.ReadString(35720));
 				Sentinel54.Invoke(StatusLabel, PackedStringReader.ReadString(48669));
@@ -219,7 +219,7 @@ namespace Launcher
 		{
 			Sentinel25.Invoke(Sentinel87.Invoke(ComboB39));
 			XmlDocument xmlDocument = Sentinel15.Call();
-			XmlLoader.Invoke(xmlDocument, StartUrlProvider.Call());
+			XmlLoader.Load(xmlDocument, StartUrlProvider.Invoke());
 			IEnumerator enumerator = ProtectedHolder049.Invoke(NodeAccessor.Invoke(Sentinel37.Invoke(NodeAccessor.Invoke(xmlDocument), PackedDataReader.ReadInt32(34516))));
 			try
 			{

@@ -9,8 +9,12 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Net;
 using System.Windows.Forms;
 using System.Management;
+using System.Xml;
 
 
 namespace Launcher
@@ -128,6 +132,121 @@ namespace Launcher
         ComboBox ComboB41;
         ComboBox ComboA42;
         ComboBox ComboB42;
+
+        public MainForm()
+        {
+            InitializeComponent();
+            // Fills each game's section list from its group of the menu document; selecting the
+            // first section fills its rooms.
+            XmlDocument menu = Sentinel15.Call();
+            XmlLoader.Load(menu, StartUrlProvider.Invoke());
+            LoadSourceNodes(menu.DocumentElement[PackedStringReader.ReadString(34087)]);
+            LoadTableNodes(menu.DocumentElement[PackedStringReader.ReadString(34118)]);
+            FillSourceList(menu.DocumentElement[PackedStringReader.ReadString(34151)]);
+            FillLayoutList(menu.DocumentElement[PackedStringReader.ReadString(34180)]);
+            try
+            {
+                settings = new PageDownloader(this, ConfigurationManager.AppSettings["CopyCheckPrimary"], ConfigurationManager.AppSettings["CopyCheckSecondary"]);
+                settings.StartRetryTimer(50);
+                settings.AutoRetry = true;
+            }
+            catch (Exception error)
+            {
+                // No machine fingerprint could be taken: settings stays null, so there is no
+                // duplicate-copy check and no room can start.
+                StatusLabel.Text = error.Message;
+            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            SaveSettings();
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
+        /// Sets the duplicate-copy check going again before a room starts, as every check clears
+        /// AutoRetry; while it is set, another copy found on the network closes this form.
+        /// </summary>
+        void CloseIfNotSuppressed()
+        {
+            settings.AutoRetry = true;
+        }
+
+        /// <summary>
+        /// A room starts only for a typed serial key and account.
+        /// </summary>
+        void VerifyLogin()
+        {
+            if (pathTextBox.Text == "" || nameTextBox.Text == "")
+            {
+                throw new InvalidOperationException("Type the serial key and the account first.");
+            }
+        }
+
+        /// <summary>
+        /// The key of the chosen room: the game's group, the section as the menu document names it,
+        /// and the room, joined by '/'.
+        /// </summary>
+        string ComposeSelection(string group, ComboBox section, ComboBox room)
+        {
+            return group + "/" + LowerCaser.Invoke(section.Text) + "/" + room.Text;
+        }
+
+        /// <summary>
+        /// The source of the room that the key names, as the menu document gives it; "" when the
+        /// document has no such room.
+        /// </summary>
+        string LookupSource(string key)
+        {
+            string[] parts = key.Split(new char[] { '/' }, 3);
+            XmlDocument menu = Sentinel15.Call();
+            XmlLoader.Load(menu, StartUrlProvider.Invoke());
+            XmlElement section = menu.DocumentElement[parts[0]]?[parts[1]];
+            if (section != null)
+            {
+                foreach (XmlElement room in section.ChildNodes)
+                {
+                    if (room.GetAttribute(PackedStringReader.ReadString(34409)) == parts[2])
+                    {
+                        return room.InnerText;
+                    }
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Asks the licence server named in the settings for this machine and serial key. A refusal
+        /// throws, so the room does not start.
+        /// </summary>
+        void SendRequestAndDecode(string machineId, string key)
+        {
+            using (WebClient client = new WebClient())
+            {
+                client.UploadValues(ConfigurationManager.AppSettings["LicenceServer"], new NameValueCollection { { "machineId", machineId }, { "key", key } });
+            }
+        }
+
+        /// <summary>
+        /// Checks or unchecks the copy box of every open room; before the first start there is no
+        /// list of rooms.
+        /// </summary>
+        void CopyCheckBoxChanged(object sender, EventArgs e)
+        {
+            if (bindings == null)
+            {
+                return;
+            }
+            if (copyCheckBox.Checked)
+            {
+                ResetEntries();
+            }
+            else
+            {
+                RefreshEntries();
+            }
+        }
 
 
         /// <summary>
