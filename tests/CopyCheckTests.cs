@@ -1,0 +1,65 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Launcher.Tests
+{
+    /// <summary>
+    /// The duplicate-copy check, taken past its constructor: the machine fingerprint cannot be
+    /// taken on this machine. Nothing listens on UDP port 1313 at the address of the settings.
+    /// </summary>
+    public class CopyCheckTests
+    {
+        static PageDownloader Checker(Form parent)
+        {
+            PageDownloader checker = (PageDownloader)FormatterServices.GetUninitializedObject(typeof(PageDownloader));
+            checker.Urls = new[] { System.Configuration.ConfigurationManager.AppSettings["CopyCheckPrimary"] };
+            Parts.Set(checker, "parentForm", parent);
+            return checker;
+        }
+
+        [Fact]
+        public void NoAnswerAtAddressGivesSocketErrorResult()
+        {
+            PageDownloader checker = Checker(null);
+            checker.AutoRetry = true;
+
+            Assert.Equal(2, checker.DownloadPage());
+            Assert.False(checker.AutoRetry);
+        }
+
+        [Fact]
+        public void TimerChecksOnceAfterRetryLimitTicksOnlyWhileAutoRetryIsSet()
+        {
+            using (Form parent = new Form())
+            {
+                PageDownloader checker = Checker(parent);
+                checker.StartRetryTimer(3);
+                EventArgs tick = EventArgs.Empty;
+
+                Parts.Call(checker, "RetryTimer_Tick", null, tick);
+                Parts.Call(checker, "RetryTimer_Tick", null, tick);
+                Assert.Equal(0, Parts.Get<int>(checker, "tickCount"));
+
+                checker.AutoRetry = true;
+                Parts.Call(checker, "RetryTimer_Tick", null, tick);
+                Parts.Call(checker, "RetryTimer_Tick", null, tick);
+                Assert.Equal(2, Parts.Get<int>(checker, "tickCount"));
+                Assert.True(checker.AutoRetry);
+
+                Parts.Call(checker, "RetryTimer_Tick", null, tick);
+                Assert.Equal(0, Parts.Get<int>(checker, "tickCount"));
+                Stopwatch waited = Stopwatch.StartNew();
+                while (checker.AutoRetry && waited.ElapsedMilliseconds < 5000)
+                {
+                    Thread.Sleep(20);
+                }
+                Assert.False(checker.AutoRetry);
+            }
+        }
+    }
+}
