@@ -35,6 +35,19 @@ namespace Launcher.Tests
         }
 
         [Fact]
+        public void AccountLinesWithoutCommaOrWithCommaInPasswordLoadWhole()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllLines(path, new[] { "ann,pw,1", "bob", "cy,pw3" });
+            AccountList list = new AccountList();
+
+            list.LoadAccounts(path);
+
+            Assert.Equal(new[] { "ann,pw,1", "bob,", "cy,pw3" }, Ids(list));
+            File.Delete(path);
+        }
+
+        [Fact]
         public void AccountListSurvivesBinaryRoundTrip()
         {
             AccountList list = new AccountList();

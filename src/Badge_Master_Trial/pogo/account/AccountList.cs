@@ -31,16 +31,20 @@ namespace Badge_Master_Trial.pogo.account
             String[] outputArray;
 
             StreamReader inFile = new StreamReader(inputFile);
-            while (!inFile.EndOfStream) {
-                tmpString = inFile.ReadLine();
-                if (tmpString != "") {
-                    outputArray = tmpString.Split(new Char [] {','});
-                    googleId = outputArray[0];
-                    password = outputArray[1];
-                    account.Add(new SearchCriteria(googleId, password));
+            try {
+                while (!inFile.EndOfStream) {
+                    tmpString = inFile.ReadLine();
+                    if (tmpString != "") {
+                        outputArray = tmpString.Split(new Char [] {','}, 2);
+                        googleId = outputArray[0];
+                        password = outputArray.Length > 1 ? outputArray[1] : "";
+                        account.Add(new SearchCriteria(googleId, password));
+                    }
                 }
             }
-            inFile.Close();
+            finally {
+                inFile.Close();
+            }
         }
         public void SaveAccounts(String outputFile) {
             SearchCriteria tmpAccount;
