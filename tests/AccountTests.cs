@@ -80,6 +80,27 @@ namespace Launcher.Tests
         }
 
         [Fact]
+        public void TextFileStreamWriteAfterSomeReadsAddsAtEndAndReadingGoesOn()
+        {
+            string path = Path.GetTempFileName();
+            string[] lines = Enumerable.Range(0, 1000).Select(n => "line " + n).ToArray();
+            File.WriteAllLines(path, lines);
+            FileOperations.TextFileStream file = new FileOperations.TextFileStream(path);
+            List<string> read = new List<string> { file.ReadAll(), file.ReadAll() };
+
+            file.WriteText("added");
+            while (file.HasMoreLines())
+            {
+                read.Add(file.ReadAll());
+            }
+            file.CloseStreams();
+
+            Assert.Equal(lines.Concat(new[] { "added" }), read);
+            Assert.Equal(lines.Concat(new[] { "added" }), File.ReadAllLines(path));
+            File.Delete(path);
+        }
+
+        [Fact]
         public void TextFileStreamWritesTextAndMissingFileThrows()
         {
             string path = Path.GetTempFileName();

@@ -1,7 +1,7 @@
 /*
  * TextFileStream opens an existing file, throwing if it is absent, and wraps a single FileStream
- * in both a reader and a writer. ReadAll and WriteText swallow IOException, and CloseStreams
- * flushes before closing.
+ * in both a reader and a writer. WriteText adds its line at the end of the file. ReadAll and
+ * WriteText swallow IOException, and CloseStreams flushes before closing.
  */
 using System;
 using System.IO;
@@ -21,7 +21,7 @@ namespace Launcher
             {
                 FileStream fileStream = null;
                 // The reader and writer share this stream's position, and the reader buffers ahead
-                // of the lines it has returned.
+                // of the lines it has returned, so WriteText puts the position back after writing.
                 fileStream = new FileStream(path, FileMode.Open);
                 this.reader = new StreamReader(fileStream);
                 this.writer = new StreamWriter(fileStream);
@@ -52,7 +52,11 @@ namespace Launcher
             {
                 try
                 {
+                    long position = this.writer.BaseStream.Position;
+                    this.writer.BaseStream.Seek(0, SeekOrigin.End);
                     this.writer.WriteLine(text);
+                    this.writer.Flush();
+                    this.writer.BaseStream.Position = position;
                 }
                 catch (IOException)
                 {
