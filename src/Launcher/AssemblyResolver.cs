@@ -44,6 +44,7 @@ namespace Launcher
                 byte[] buffer = new byte[manifestResourceStream.Length - 97L];
                 manifestResourceStream.Seek(97L, SeekOrigin.Begin);
                 manifestResourceStream.Read(buffer, 0, buffer.Length);
+                manifestResourceStream.Close();
                 return Assembly.Load(buffer);
             }
             return null;
