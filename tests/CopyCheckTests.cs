@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -30,6 +33,69 @@ namespace Launcher.Tests
 
             Assert.Equal(2, checker.DownloadPage());
             Assert.False(checker.AutoRetry);
+        }
+
+        [Fact]
+        public void AnswerFromOtherCopyGivesDuplicateResult()
+        {
+            using (UdpClient otherCopy = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1313)))
+            {
+                otherCopy.Client.ReceiveTimeout = 5000;
+                PageDownloader checker = Checker(null);
+                int result = -1;
+                Thread check = new Thread(() => result = checker.DownloadPage()) { IsBackground = true };
+                check.Start();
+                IPEndPoint asker = null;
+                otherCopy.Receive(ref asker);
+                // Answers once the check has looked for a reply and found none yet.
+                Thread.Sleep(100);
+                byte[] answer = Encoding.Unicode.GetBytes("<menus><menu/></menus>");
+                otherCopy.Send(answer, answer.Length, asker);
+
+                Assert.True(check.Join(5000));
+                Assert.Equal(0, result);
+            }
+        }
+
+        [Fact]
+        public void DuplicateFoundClosesFormOnItsOwnThread()
+        {
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                using (Form parent = new Form())
+                {
+                    parent.Show();
+                    int closedOn = 0;
+                    parent.FormClosed += (sender, e) => closedOn = Thread.CurrentThread.ManagedThreadId;
+                    PageDownloader checker = Checker(parent);
+                    Exception error = null;
+                    Thread closer = new Thread(() =>
+                    {
+                        try
+                        {
+                            Parts.Call(checker, "CloseParentForm");
+                        }
+                        catch (Exception e)
+                        {
+                            error = e;
+                        }
+                    });
+
+                    closer.Start();
+                    while (closer.IsAlive)
+                    {
+                        Application.DoEvents();
+                    }
+
+                    Assert.Null(error);
+                    Assert.Equal(Thread.CurrentThread.ManagedThreadId, closedOn);
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]

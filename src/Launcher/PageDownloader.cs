@@ -1,10 +1,12 @@
 /*
  * Builds a hardware fingerprint when constructed and later checks the configured addresses over
- * UDP. Each check sends a datagram to port 1313 and reads the reply until it ends with "</menus>".
+ * UDP. Each check sends a datagram to port 1313 and reads the reply until it ends with "</menus>",
+ * waiting at most two seconds for each datagram.
  * StartRetryTimer drives a 100 ms Windows Forms timer that counts ticks while AutoRetry is true.
  * After RetryLimit ticks it runs CheckForDuplicate on a worker thread. For result 0 or 1, that
- * method shows a message and closes the parent form from a separate thread. DownloadPage always
- * clears AutoRetry, so the caller must set it again for each new check.
+ * method shows a message and has the parent form closed on its own thread. Starting a check clears
+ * AutoRetry, so no second check starts while one runs, and DownloadPage clears it too; the caller
+ * must set it again for each new check.
  */
 using System;
 using System.Text;
@@ -47,9 +49,9 @@ namespace Launcher
 
         /// <summary>
         /// Returns 0 when a reply passes the marker test, 1 when an exchange finished without
-        /// passing it, and 2 on any other socket error. If every address fails with one of the two
-        /// recognised messages, n1 stays 0. The outer while loop runs only once, because it always
-        /// breaks at its end.
+        /// passing it, and 2 when no address answered: on any other socket error, or when every
+        /// address fails with one of the two recognised messages. The outer while loop runs only
+        /// once, because it always breaks at its end.
         /// </summary>
         public int DownloadPage()
         {
@@ -59,7 +61,7 @@ namespace Launcher
                 byte [] n12;
                 string n13, n14, n15, n16;
                 bool b1;
-                n1 = 0;
+                n1 = 2;
                 n2 = 0;
                 n4 = 0;
                 while (n4 < this.Urls.Length)
@@ -73,6 +75,7 @@ namespace Launcher
                     n15 = PackedStringReader.ReadString(456) + n16 + n13;
                     Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                     s.EnableBroadcast = true;
+                    s.ReceiveTimeout = 2000;
                     try
                     {
                         // On a UDP socket, Connect only fixes the default remote endpoint, so Send
@@ -81,16 +84,17 @@ namespace Launcher
                         n12 = Encoding.Unicode.GetBytes(n15);
                         n9 = s.Send(n12);
                         n14 = "";
-                        // Sleeps, then takes the Available count and receives exactly that many
-                        // bytes, and repeats until the accumulated UTF-16 text ends with the
-                        // marker.
+                        // Sleeps, then receives the next datagram whole into a buffer of at least
+                        // the Available count, and repeats until the accumulated UTF-16 text ends
+                        // with the marker. A datagram that does not come in time ends the check
+                        // with a socket error.
                         do
                         {
                             Thread.Sleep(PackedDataReader.ReadInt32(152));
                             n10 = s.Available;
-                            byte[] b = new byte[n10];
-                            n11 = s.Receive(b, 0, n10, SocketFlags.None);
-                            n14+=Encoding.Unicode.GetString(b);
+                            byte[] b = new byte[Math.Max(n10, 65535)];
+                            n11 = s.Receive(b, 0, b.Length, SocketFlags.None);
+                            n14+=Encoding.Unicode.GetString(b, 0, n11);
                             b1=n14.EndsWith("</menus>");
                         } while (b1==false);
                         s.Close();
@@ -116,6 +120,7 @@ namespace Launcher
                         }
                         else
                         {
+                            s.Close();
                             n1 = 2;
                             break;
                         }
@@ -214,6 +219,7 @@ namespace Launcher
                 if (this.tickCount >= this.RetryLimit)
                 {
                     this.tickCount = 0;
+                    this.AutoRetry = false;
                     new Thread(new System.Threading.ThreadStart(this.CheckForDuplicate)).Start();
                 }
             }
@@ -228,22 +234,22 @@ namespace Launcher
     		if (x1 == 1)
     		{
                 new Thread(new System.Threading.ThreadStart(this.CloseParentForm)).Start();
-                DialogResult x2 = MessageBox.Show("A second copy of iQone2 is already running on the Network", this.parentForm.Text);
+                DialogResult x2 = MessageBox.Show("A second copy of iQone2 is already running on the Network", (string)this.parentForm.Invoke(new Func<string>(() => this.parentForm.Text)));
                 return;
             }
             if (x1 == 0)
             {
                 new Thread(new System.Threading.ThreadStart(this.CloseParentForm)).Start();
-                DialogResult x3 = MessageBox.Show("A second copy of iQone2 is already running on the Network.  Unable to connect to the other program.", this.parentForm.Text);
+                DialogResult x3 = MessageBox.Show("A second copy of iQone2 is already running on the Network.  Unable to connect to the other program.", (string)this.parentForm.Invoke(new Func<string>(() => this.parentForm.Text)));
             }
 		}
 
     	private void CloseParentForm()
     	{
             // The half-second pause lets the message box, shown right after this thread starts,
-            // appear before the form closes.
+            // appear before the form closes on the thread that created it.
             Thread.Sleep(500);
-            this.parentForm.Close();
+            this.parentForm.Invoke(new MethodInvoker(this.parentForm.Close));
     	}
 
     }
