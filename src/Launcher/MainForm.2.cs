@@ -57,7 +57,7 @@ namespace Launcher
 
 				SendRequestAndDecode( settings.MachineId, HostKeyReader.Invoke( Sentinel81.Invoke( Sentinel99.Trim( pathTextBox.Text, PackedStringReader.ReadString( 1390 ), "" ) ) ) );
 
-				currentDocument = new PacketInfo( selection, InternalHolder016.Invoke( source ), InternalHolder016.Invoke( source ), "" );
+				currentDocument = new PacketInfo( selection, source.Trim(), source.Trim(), "" );
 				bindings = new List<DocumentBinder>();
 
 				Button38.Visible = PackedDataReader.ReadInt32( 34356 ) != 0;
@@ -113,7 +113,7 @@ namespace Launcher
 			XmlDocument document = new XmlDocument();
 			document.XmlResolver = null;
 
-			XmlLoader.Load( document, StartUrlProvider.Invoke() );
+			document.Load( StartUrlProvider.Invoke() );
 
 			foreach ( XmlNode group in document.ChildNodes[PackedDataReader.ReadInt32( 34384 )].ChildNodes )
 			{
@@ -121,11 +121,11 @@ namespace Launcher
 				{
 					foreach ( XmlNode entry in group.ChildNodes )
 					{
-						if ( entry.Name == LowerCaser.Invoke( ComboA37.Text ) )
+						if ( entry.Name == ComboA37.Text.ToLower() )
 						{
 							foreach ( XmlNode field in entry.ChildNodes )
 							{
-								ComboB37.Items.Add( ProtectedHolder098.Invoke( ProtectedHolder058.Invoke( field, PackedStringReader.ReadString( 34409 ) ) ) );
+								ComboB37.Items.Add( field.Attributes[PackedStringReader.ReadString( 34409 )].Value );
 							}
 							break;
 						}
@@ -166,7 +166,7 @@ namespace Launcher
 
 				SendRequestAndDecode( settings.MachineId, HostKeyReader.Invoke( Sentinel81.Invoke( Sentinel99.Trim( pathTextBox.Text, PackedStringReader.ReadString( 1390 ), "" ) ) ) );
 
-				currentDocument = new PacketInfo( selection, InternalHolder016.Invoke( source ), InternalHolder016.Invoke( source ), "" );
+				currentDocument = new PacketInfo( selection, source.Trim(), source.Trim(), "" );
 				bindings = new List<DocumentBinder>();
 
 				Button39.Visible = PackedDataReader.ReadInt32( 34400 ) != 0;
@@ -222,7 +222,7 @@ namespace Launcher
 			XmlDocument document = new XmlDocument();
 			document.XmlResolver = null;
 
-			XmlLoader.Load( document, StartUrlProvider.Invoke() );
+			document.Load( StartUrlProvider.Invoke() );
 
 			foreach ( XmlNode group in document.ChildNodes[PackedDataReader.ReadInt32( 34428 )].ChildNodes )
 			{
@@ -230,11 +230,11 @@ namespace Launcher
 				{
 					foreach ( XmlNode entry in group.ChildNodes )
 					{
-						if ( entry.Name == LowerCaser.Invoke( ComboA38.Text ) )
+						if ( entry.Name == ComboA38.Text.ToLower() )
 						{
 							foreach ( XmlNode field in entry.ChildNodes )
 							{
-								ComboB38.Items.Add( ProtectedHolder098.Invoke( ProtectedHolder058.Invoke( field, PackedStringReader.ReadString( 34409 ) ) ) );
+								ComboB38.Items.Add( field.Attributes[PackedStringReader.ReadString( 34409 )].Value );
 							}
 							break;
 						}

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
+using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using System.Management;
@@ -41,7 +42,7 @@ namespace Launcher
         TextBox nameTextBox;
         /// <summary>
         /// Each ComboA/ComboB pair with the same number holds one game's section (A) and room (B).
-        /// SaveSettings reads both through ComboValues.toComparableString.
+        /// SaveSettings stores the selected index of each.
         /// </summary>
         ComboBox PrimaryComboA1;
         ComboBox PrimaryComboB1;
@@ -138,8 +139,8 @@ namespace Launcher
             InitializeComponent();
             // Fills each game's section list from its group of the menu document; selecting the
             // first section fills its rooms.
-            XmlDocument menu = Sentinel15.Call();
-            XmlLoader.Load(menu, StartUrlProvider.Invoke());
+            XmlDocument menu = new XmlDocument { XmlResolver = null };
+            menu.Load(StartUrlProvider.Invoke());
             LoadSourceNodes(menu.DocumentElement[PackedStringReader.ReadString(34087)]);
             LoadTableNodes(menu.DocumentElement[PackedStringReader.ReadString(34118)]);
             FillSourceList(menu.DocumentElement[PackedStringReader.ReadString(34151)]);
@@ -190,7 +191,7 @@ namespace Launcher
         /// </summary>
         string ComposeSelection(string group, ComboBox section, ComboBox room)
         {
-            return group + "/" + LowerCaser.Invoke(section.Text) + "/" + room.Text;
+            return group + "/" + section.Text.ToLower() + "/" + room.Text;
         }
 
         /// <summary>
@@ -200,8 +201,8 @@ namespace Launcher
         string LookupSource(string key)
         {
             string[] parts = key.Split(new char[] { '/' }, 3);
-            XmlDocument menu = Sentinel15.Call();
-            XmlLoader.Load(menu, StartUrlProvider.Invoke());
+            XmlDocument menu = new XmlDocument { XmlResolver = null };
+            menu.Load(StartUrlProvider.Invoke());
             XmlElement section = menu.DocumentElement[parts[0]]?[parts[1]];
             if (section != null)
             {
@@ -270,97 +271,97 @@ namespace Launcher
             // Every game takes the same two steps: its Section field comes from the ComboA box and
             // its Room field from the matching ComboB box. Adding a game means declaring a new
             // pair and a new pair of SaveOpt fields, then adding two lines here.
-            saveOptions.mahj_indSection = ComboValues.toComparableString(PrimaryComboA1);
-            saveOptions.mahj_indRoom = ComboValues.toComparableString(PrimaryComboB1);
-            saveOptions.tri_indSection = ComboValues.toComparableString(ComboA2);
-            saveOptions.tri_indRoom = ComboValues.toComparableString(ComboB2);
-            saveOptions.phlinx_indSection = ComboValues.toComparableString(ComboA3);
-            saveOptions.phlinx_indRoom = ComboValues.toComparableString(ComboB3);
-            saveOptions.popfu_indSection = ComboValues.toComparableString(ComboA5);
-            saveOptions.popfu_indRoom = ComboValues.toComparableString(ComboB5);
-            saveOptions.wcs_indSection = ComboValues.toComparableString(ComboA6);
-            saveOptions.wcs_indRoom = ComboValues.toComparableString(ComboB6);
-            saveOptions.poppit_indSection = ComboValues.toComparableString(ComboA7);
-            saveOptions.poppit_indRoom = ComboValues.toComparableString(ComboB7);
-            saveOptions.jong_indSection = ComboValues.toComparableString(ComboA8);
-            saveOptions.jong_indRoom = ComboValues.toComparableString(ComboB8);
-            saveOptions.tis_indSection = ComboValues.toComparableString(ComboA9);
-            saveOptions.tis_indRoom = ComboValues.toComparableString(ComboB9);
-            saveOptions.ww_indSection = ComboValues.toComparableString(ComboA10);
-            saveOptions.ww_indRoom = ComboValues.toComparableString(ComboB10);
-            saveOptions.hhs_indSection = ComboValues.toComparableString(ComboA11);
-            saveOptions.hhs_indRoom = ComboValues.toComparableString(ComboB11);
-            saveOptions.lottso_indSection = ComboValues.toComparableString(ComboA12);
-            saveOptions.lottso_indRoom = ComboValues.toComparableString(ComboB12);
-            saveOptions.safari_indSection = ComboValues.toComparableString(ComboA13);
-            saveOptions.safari_indRoom = ComboValues.toComparableString(ComboB13);
-            saveOptions.sweet_indSection = ComboValues.toComparableString(ComboA14);
-            saveOptions.sweet_indRoom = ComboValues.toComparableString(ComboB14);
-            saveOptions.spider_indSection = ComboValues.toComparableString(ComboA15);
-            saveOptions.spider_indRoom = ComboValues.toComparableString(ComboB15);
-            saveOptions.addict_indSection = ComboValues.toComparableString(ComboA16);
-            saveOptions.addict_indRoom = ComboValues.toComparableString(ComboB16);
-            saveOptions.aces_indSection = ComboValues.toComparableString(ComboA17);
-            saveOptions.aces_indRoom = ComboValues.toComparableString(ComboB17);
-            saveOptions.stack_indSection = ComboValues.toComparableString(ComboA18);
-            saveOptions.stack_indRoom = ComboValues.toComparableString(ComboB18);
-            saveOptions.bowl_indSection = ComboValues.toComparableString(ComboA19);
-            saveOptions.bowl_indRoom = ComboValues.toComparableString(ComboB19);
-            saveOptions.pair_indSection = ComboValues.toComparableString(ComboA20);
-            saveOptions.pair_indRoom = ComboValues.toComparableString(ComboB20);
-            saveOptions.cake_indSection = ComboValues.toComparableString(ComboA21);
-            saveOptions.cake_indRoom = ComboValues.toComparableString(ComboB21);
-            saveOptions.squel_indSection = ComboValues.toComparableString(ComboA22);
-            saveOptions.squel_indRoom = ComboValues.toComparableString(ComboB22);
-            saveOptions.quack_indSection = ComboValues.toComparableString(ComboA23);
-            saveOptions.quack_indRoom = ComboValues.toComparableString(ComboB23);
-            saveOptions.mad_indSection = ComboValues.toComparableString(ComboA24);
-            saveOptions.mad_indRoom = ComboValues.toComparableString(ComboB24);
-            saveOptions.temple_indSection = ComboValues.toComparableString(ComboA25);
-            saveOptions.temple_indRoom = ComboValues.toComparableString(ComboB25);
-            saveOptions.ride_indSection = ComboValues.toComparableString(ComboA26);
-            saveOptions.ride_indRoom = ComboValues.toComparableString(ComboB26);
-            saveOptions.jack_indSection = ComboValues.toComparableString(ComboA27);
-            saveOptions.jack_indRoom = ComboValues.toComparableString(ComboB27);
-            saveOptions.bees_indSection = ComboValues.toComparableString(ComboA28);
-            saveOptions.bees_indRoom = ComboValues.toComparableString(ComboB28);
-            saveOptions.wond_indSection = ComboValues.toComparableString(ComboA29);
-            saveOptions.wond_indRoom = ComboValues.toComparableString(ComboB29);
-            saveOptions.monopol_indSection = ComboValues.toComparableString(ComboA30);
-            saveOptions.monopol_indRoom = ComboValues.toComparableString(ComboB30);
-            saveOptions.turbo_indSection = ComboValues.toComparableString(ComboA31);
-            saveOptions.turbo_indRoom = ComboValues.toComparableString(ComboB31);
-            saveOptions.harv_indSection = ComboValues.toComparableString(ComboA32);
-            saveOptions.harv_indRoom = ComboValues.toComparableString(ComboB32);
-            saveOptions.pai_indSection = ComboValues.toComparableString(ComboA33);
-            saveOptions.pai_indRoom = ComboValues.toComparableString(ComboB33);
-            saveOptions.beaker_indSection = ComboValues.toComparableString(ComboA34);
-            saveOptions.beaker_indRoom = ComboValues.toComparableString(ComboB34);
-            saveOptions.fcs_indSection = ComboValues.toComparableString(ComboA35);
-            saveOptions.fcs_indRoom = ComboValues.toComparableString(ComboB35);
-            saveOptions.daily_indSection = ComboValues.toComparableString(ComboA36);
-            saveOptions.daily_indRoom = ComboValues.toComparableString(ComboB36);
-            saveOptions.hang_indSection = ComboValues.toComparableString(ComboA37);
-            saveOptions.hang_indRoom = ComboValues.toComparableString(ComboB37);
-            saveOptions.daze_indSection = ComboValues.toComparableString(ComboA38);
-            saveOptions.daze_indRoom = ComboValues.toComparableString(ComboB38);
+            saveOptions.mahj_indSection = PrimaryComboA1.SelectedIndex;
+            saveOptions.mahj_indRoom = PrimaryComboB1.SelectedIndex;
+            saveOptions.tri_indSection = ComboA2.SelectedIndex;
+            saveOptions.tri_indRoom = ComboB2.SelectedIndex;
+            saveOptions.phlinx_indSection = ComboA3.SelectedIndex;
+            saveOptions.phlinx_indRoom = ComboB3.SelectedIndex;
+            saveOptions.popfu_indSection = ComboA5.SelectedIndex;
+            saveOptions.popfu_indRoom = ComboB5.SelectedIndex;
+            saveOptions.wcs_indSection = ComboA6.SelectedIndex;
+            saveOptions.wcs_indRoom = ComboB6.SelectedIndex;
+            saveOptions.poppit_indSection = ComboA7.SelectedIndex;
+            saveOptions.poppit_indRoom = ComboB7.SelectedIndex;
+            saveOptions.jong_indSection = ComboA8.SelectedIndex;
+            saveOptions.jong_indRoom = ComboB8.SelectedIndex;
+            saveOptions.tis_indSection = ComboA9.SelectedIndex;
+            saveOptions.tis_indRoom = ComboB9.SelectedIndex;
+            saveOptions.ww_indSection = ComboA10.SelectedIndex;
+            saveOptions.ww_indRoom = ComboB10.SelectedIndex;
+            saveOptions.hhs_indSection = ComboA11.SelectedIndex;
+            saveOptions.hhs_indRoom = ComboB11.SelectedIndex;
+            saveOptions.lottso_indSection = ComboA12.SelectedIndex;
+            saveOptions.lottso_indRoom = ComboB12.SelectedIndex;
+            saveOptions.safari_indSection = ComboA13.SelectedIndex;
+            saveOptions.safari_indRoom = ComboB13.SelectedIndex;
+            saveOptions.sweet_indSection = ComboA14.SelectedIndex;
+            saveOptions.sweet_indRoom = ComboB14.SelectedIndex;
+            saveOptions.spider_indSection = ComboA15.SelectedIndex;
+            saveOptions.spider_indRoom = ComboB15.SelectedIndex;
+            saveOptions.addict_indSection = ComboA16.SelectedIndex;
+            saveOptions.addict_indRoom = ComboB16.SelectedIndex;
+            saveOptions.aces_indSection = ComboA17.SelectedIndex;
+            saveOptions.aces_indRoom = ComboB17.SelectedIndex;
+            saveOptions.stack_indSection = ComboA18.SelectedIndex;
+            saveOptions.stack_indRoom = ComboB18.SelectedIndex;
+            saveOptions.bowl_indSection = ComboA19.SelectedIndex;
+            saveOptions.bowl_indRoom = ComboB19.SelectedIndex;
+            saveOptions.pair_indSection = ComboA20.SelectedIndex;
+            saveOptions.pair_indRoom = ComboB20.SelectedIndex;
+            saveOptions.cake_indSection = ComboA21.SelectedIndex;
+            saveOptions.cake_indRoom = ComboB21.SelectedIndex;
+            saveOptions.squel_indSection = ComboA22.SelectedIndex;
+            saveOptions.squel_indRoom = ComboB22.SelectedIndex;
+            saveOptions.quack_indSection = ComboA23.SelectedIndex;
+            saveOptions.quack_indRoom = ComboB23.SelectedIndex;
+            saveOptions.mad_indSection = ComboA24.SelectedIndex;
+            saveOptions.mad_indRoom = ComboB24.SelectedIndex;
+            saveOptions.temple_indSection = ComboA25.SelectedIndex;
+            saveOptions.temple_indRoom = ComboB25.SelectedIndex;
+            saveOptions.ride_indSection = ComboA26.SelectedIndex;
+            saveOptions.ride_indRoom = ComboB26.SelectedIndex;
+            saveOptions.jack_indSection = ComboA27.SelectedIndex;
+            saveOptions.jack_indRoom = ComboB27.SelectedIndex;
+            saveOptions.bees_indSection = ComboA28.SelectedIndex;
+            saveOptions.bees_indRoom = ComboB28.SelectedIndex;
+            saveOptions.wond_indSection = ComboA29.SelectedIndex;
+            saveOptions.wond_indRoom = ComboB29.SelectedIndex;
+            saveOptions.monopol_indSection = ComboA30.SelectedIndex;
+            saveOptions.monopol_indRoom = ComboB30.SelectedIndex;
+            saveOptions.turbo_indSection = ComboA31.SelectedIndex;
+            saveOptions.turbo_indRoom = ComboB31.SelectedIndex;
+            saveOptions.harv_indSection = ComboA32.SelectedIndex;
+            saveOptions.harv_indRoom = ComboB32.SelectedIndex;
+            saveOptions.pai_indSection = ComboA33.SelectedIndex;
+            saveOptions.pai_indRoom = ComboB33.SelectedIndex;
+            saveOptions.beaker_indSection = ComboA34.SelectedIndex;
+            saveOptions.beaker_indRoom = ComboB34.SelectedIndex;
+            saveOptions.fcs_indSection = ComboA35.SelectedIndex;
+            saveOptions.fcs_indRoom = ComboB35.SelectedIndex;
+            saveOptions.daily_indSection = ComboA36.SelectedIndex;
+            saveOptions.daily_indRoom = ComboB36.SelectedIndex;
+            saveOptions.hang_indSection = ComboA37.SelectedIndex;
+            saveOptions.hang_indRoom = ComboB37.SelectedIndex;
+            saveOptions.daze_indSection = ComboA38.SelectedIndex;
+            saveOptions.daze_indRoom = ComboB38.SelectedIndex;
             // The bounce fields read pair 43, even though they are written between pairs 38 and
             // 39.
-            saveOptions.bounce_indSection = ComboValues.toComparableString(ComboA43);
-            saveOptions.bounce_indRoom = ComboValues.toComparableString(ComboB43);
-            saveOptions.whack_indSection = ComboValues.toComparableString(ComboA39);
-            saveOptions.whack_indRoom = ComboValues.toComparableString(ComboB39);
-            saveOptions.puck_indSection = ComboValues.toComparableString(ComboA40);
-            saveOptions.puck_indRoom = ComboValues.toComparableString(ComboB40);
-            saveOptions.stellar_indSection = ComboValues.toComparableString(ComboA41);
-            saveOptions.stellar_indRoom = ComboValues.toComparableString(ComboB41);
-            saveOptions.luau_indSection = ComboValues.toComparableString(ComboA42);
-            saveOptions.luau_indRoom = ComboValues.toComparableString(ComboB42);
+            saveOptions.bounce_indSection = ComboA43.SelectedIndex;
+            saveOptions.bounce_indRoom = ComboB43.SelectedIndex;
+            saveOptions.whack_indSection = ComboA39.SelectedIndex;
+            saveOptions.whack_indRoom = ComboB39.SelectedIndex;
+            saveOptions.puck_indSection = ComboA40.SelectedIndex;
+            saveOptions.puck_indRoom = ComboB40.SelectedIndex;
+            saveOptions.stellar_indSection = ComboA41.SelectedIndex;
+            saveOptions.stellar_indRoom = ComboB41.SelectedIndex;
+            saveOptions.luau_indSection = ComboA42.SelectedIndex;
+            saveOptions.luau_indRoom = ComboB42.SelectedIndex;
 
-            // The write target is built by Sentinel95.Invoke from ConfigSource.Invoke() and a
-            // packed string. Any exception from SaveObject propagates to the caller, and
-            // saveOptions still keeps the new values.
-            ObjectFileStore.SaveObject(saveOptions, Sentinel95.Invoke(ConfigSource.Invoke(), PackedStringReader.ReadString(33051)));
+            // The write target is a packed file name in the ConfigSource.Invoke() folder. Any
+            // exception from SaveObject propagates to the caller, and saveOptions still keeps the
+            // new values.
+            ObjectFileStore.SaveObject(saveOptions, Path.Combine(ConfigSource.Invoke(), PackedStringReader.ReadString(33051)));
         }
 
 
