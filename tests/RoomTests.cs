@@ -60,7 +60,7 @@ namespace Launcher.Tests
             {
                 Parts.Get<ComboBox>(form, "ComboB43").Text = "Nowhere";
 
-                form.OnOpenClick2(Parts.Get<Button>(form, "Button44"), EventArgs.Empty);
+                form.BounceButtonClick(Parts.Get<Button>(form, "Button44"), EventArgs.Empty);
 
                 Assert.Null(Parts.Get<List<DocumentBinder>>(form, "bindings"));
                 Assert.Equal(StartText, Parts.Get<Button>(form, "Button44").Text);
@@ -75,7 +75,7 @@ namespace Launcher.Tests
             {
                 Parts.Get<TextBox>(form, "nameTextBox").Text = "";
 
-                Assert.Throws<InvalidOperationException>(() => form.SearchButtonClick(Parts.Get<Button>(form, "Button38"), EventArgs.Empty));
+                Assert.Throws<InvalidOperationException>(() => form.HangButtonClick(Parts.Get<Button>(form, "Button38"), EventArgs.Empty));
 
                 Assert.Null(Parts.Get<List<DocumentBinder>>(form, "bindings"));
             }
@@ -88,7 +88,7 @@ namespace Launcher.Tests
             using (Parts.CloseMessageBoxes())
             using (MainForm form = TypedForm())
             {
-                WebException refusal = Assert.Throws<WebException>(() => form.SearchButtonClick(Parts.Get<Button>(form, "Button38"), EventArgs.Empty));
+                WebException refusal = Assert.Throws<WebException>(() => form.HangButtonClick(Parts.Get<Button>(form, "Button38"), EventArgs.Empty));
 
                 Assert.Equal(HttpStatusCode.Forbidden, ((HttpWebResponse)refusal.Response).StatusCode);
                 Assert.Null(Parts.Get<List<DocumentBinder>>(form, "bindings"));
@@ -109,7 +109,7 @@ namespace Launcher.Tests
                 Button button = Parts.Get<Button>(form, "Button40");
                 button.Text = PackedStringReader.ReadString(35720);
 
-                form.OnReloadClick(button, EventArgs.Empty);
+                form.WhackButtonClick(button, EventArgs.Empty);
 
                 Assert.False(binder.Visible);
                 Assert.Empty(bindings);
@@ -128,7 +128,7 @@ namespace Launcher.Tests
                 button.Text = PackedStringReader.ReadString(35720);
 
                 // The address is a placeholder that nothing on this machine opens.
-                Assert.Throws<Win32Exception>(() => form.ExportButtonClick(null, EventArgs.Empty));
+                Assert.Throws<Win32Exception>(() => form.DazeButtonClick(null, EventArgs.Empty));
 
                 Assert.Equal(StartText, button.Text);
                 Assert.Equal(PackedStringReader.ReadString(37106), form.StatusLabel.Text);

@@ -49,7 +49,7 @@ namespace Launcher.Tests
                 ComboBox rooms = Parts.Get<ComboBox>(form, "ComboB37");
                 sections.Text = "nowhere";
 
-                Assert.Throws<System.ArgumentOutOfRangeException>(() => Parts.Call(form, "TargetComboChanged", sections, System.EventArgs.Empty));
+                Assert.Throws<System.ArgumentOutOfRangeException>(() => Parts.Call(form, "HangSectionChanged", sections, System.EventArgs.Empty));
 
                 Assert.Empty(rooms.Items);
             }

@@ -9,29 +9,29 @@ namespace Launcher
 {
 	public partial class MainForm : Form
 	{
-		public void OnOpenClick2(object sender, EventArgs e)
+		public void BounceButtonClick(object sender, EventArgs e)
 		{
 			if (Button44.Text == PackedStringReader.ReadString(35709))
 			{
 				CloseIfNotSuppressed();
 				VerifyLogin();
-				string selectionKey = ComposeSelection(PackedStringReader.ReadString(34151), ComboA43, ComboB43);
-				string selectionValue = LookupSource(selectionKey);
-				if (selectionValue == "")
+				string selection = ComposeSelection(PackedStringReader.ReadString(34151), ComboA43, ComboB43);
+				string source = LookupSource(selection);
+				if (source == "")
 				{
 					return;
 				}
-				DialogResult dialogResult = MessageBox.Show(PackedStringReader.ReadString(41876), PackedStringReader.ReadString(36208), (MessageBoxButtons)PackedDataReader.ReadInt32(34436));
-				if ((int)dialogResult == PackedDataReader.ReadInt32(34440))
+				DialogResult answer = MessageBox.Show(PackedStringReader.ReadString(41876), PackedStringReader.ReadString(36208), (MessageBoxButtons)PackedDataReader.ReadInt32(34436));
+				if ((int)answer == PackedDataReader.ReadInt32(34440))
 				{
 					return;
 				}
 				SendRequestAndDecode(settings.MachineId, HostKeyReader.Invoke(Sentinel81.Invoke(Sentinel99.Trim(TextGetter.Invoke(pathTextBox), PackedStringReader.ReadString(1390), ""))));
-				currentDocument = new PacketInfo(selectionKey, selectionValue.Trim(), selectionValue.Trim(), "");
+				currentRoom = new PacketInfo(selection, source.Trim(), source.Trim(), "");
 				bindings = new List<DocumentBinder>();
 				Button44.Visible = PackedDataReader.ReadInt32(34444) != 0;
 				SearchCriteria criteria = new SearchCriteria(Sentinel99.Trim(pathTextBox.Text, PackedStringReader.ReadString(1390), ""), nameTextBox.Text);
-				DocumentBinder binder = new DocumentBinder(currentDocument, this);
+				DocumentBinder binder = new DocumentBinder(currentRoom, this);
 				bindings.Add(binder);
 				binder.Apply(criteria);
 				Button44.Visible = PackedDataReader.ReadInt32(34448) != 0;
@@ -43,7 +43,7 @@ namespace Launcher
 			else
 			{
 				Button44.Visible = PackedDataReader.ReadInt32(34456) != 0;
-				FlushEntries();
+				HideRooms();
 				Button44.Visible = PackedDataReader.ReadInt32(34460) != 0;
 				Button44.Text = PackedStringReader.ReadString(35709);
 				StatusLabel.Text = PackedStringReader.ReadString(48600);
@@ -57,15 +57,15 @@ namespace Launcher
 			}
 		}
 
-		private void FillSourceList(XmlNode parentNode)
+		private void FillBounceSections(XmlNode parent)
 		{
-			IEnumerator enumerator = parentNode.ChildNodes.GetEnumerator();
+			IEnumerator enumerator = parent.ChildNodes.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					XmlNode xmlNode = (XmlNode)enumerator.Current;
-					ComboA43.Items.Add(xmlNode.Name);
+					XmlNode node = (XmlNode)enumerator.Current;
+					ComboA43.Items.Add(node.Name);
 				}
 			}
 			finally
@@ -79,34 +79,34 @@ namespace Launcher
 			ComboA43.SelectedIndex = PackedDataReader.ReadInt32(34468);
 		}
 
-		private void RefreshTargets(object sender, EventArgs e)
+		private void BounceSectionChanged(object sender, EventArgs e)
 		{
 			ComboB43.Items.Clear();
-			XmlDocument xmlDocument = new XmlDocument { XmlResolver = null };
-			xmlDocument.Load(StartUrlProvider.Invoke());
-			IEnumerator enumerator = xmlDocument.ChildNodes[PackedDataReader.ReadInt32(34472)].ChildNodes.GetEnumerator();
+			XmlDocument document = new XmlDocument { XmlResolver = null };
+			document.Load(StartUrlProvider.Invoke());
+			IEnumerator enumerator = document.ChildNodes[PackedDataReader.ReadInt32(34472)].ChildNodes.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					XmlNode xmlNode = (XmlNode)enumerator.Current;
-					if (xmlNode.Name == PackedStringReader.ReadString(34151))
+					XmlNode group = (XmlNode)enumerator.Current;
+					if (group.Name == PackedStringReader.ReadString(34151))
 					{
-						IEnumerator enumerator2 = xmlNode.ChildNodes.GetEnumerator();
+						IEnumerator enumerator2 = group.ChildNodes.GetEnumerator();
 						try
 						{
 							while (enumerator2.MoveNext())
 							{
-								XmlNode xmlNode2 = (XmlNode)enumerator2.Current;
-								if (xmlNode2.Name == ComboA43.Text.ToLower())
+								XmlNode entry = (XmlNode)enumerator2.Current;
+								if (entry.Name == ComboA43.Text.ToLower())
 								{
-									IEnumerator enumerator3 = xmlNode2.ChildNodes.GetEnumerator();
+									IEnumerator enumerator3 = entry.ChildNodes.GetEnumerator();
 									try
 									{
 										while (enumerator3.MoveNext())
 										{
-											XmlNode xmlNode3 = (XmlNode)enumerator3.Current;
-											ComboB43.Items.Add(xmlNode3.Attributes[PackedStringReader.ReadString(34409)].Value);
+											XmlNode field = (XmlNode)enumerator3.Current;
+											ComboB43.Items.Add(field.Attributes[PackedStringReader.ReadString(34409)].Value);
 										}
 										break;
 									}
@@ -144,29 +144,29 @@ namespace Launcher
 			ComboB43.SelectedIndex = PackedDataReader.ReadInt32(34476);
 		}
 
-		public void OnReloadClick(object sender, EventArgs e)
+		public void WhackButtonClick(object sender, EventArgs e)
 		{
 			if (Button40.Text == PackedStringReader.ReadString(35709))
 			{
 				CloseIfNotSuppressed();
 				VerifyLogin();
-				string selectionKey = ComposeSelection(PackedStringReader.ReadString(34180), ComboA39, ComboB39);
-				string selectionValue = LookupSource(selectionKey);
-				if (selectionValue == "")
+				string selection = ComposeSelection(PackedStringReader.ReadString(34180), ComboA39, ComboB39);
+				string source = LookupSource(selection);
+				if (source == "")
 				{
 					return;
 				}
-				DialogResult dialogResult = MessageBox.Show(PackedStringReader.ReadString(41876), PackedStringReader.ReadString(36208), (MessageBoxButtons)PackedDataReader.ReadInt32(34480));
-				if ((int)dialogResult == PackedDataReader.ReadInt32(34484))
+				DialogResult answer = MessageBox.Show(PackedStringReader.ReadString(41876), PackedStringReader.ReadString(36208), (MessageBoxButtons)PackedDataReader.ReadInt32(34480));
+				if ((int)answer == PackedDataReader.ReadInt32(34484))
 				{
 					return;
 				}
 				SendRequestAndDecode(settings.MachineId, HostKeyReader.Invoke(Sentinel81.Invoke(Sentinel99.Trim(TextGetter.Invoke(pathTextBox), PackedStringReader.ReadString(1390), ""))));
-				currentDocument = new PacketInfo(selectionKey, selectionValue.Trim(), selectionValue.Trim(), "");
+				currentRoom = new PacketInfo(selection, source.Trim(), source.Trim(), "");
 				bindings = new List<DocumentBinder>();
 				Button40.Visible = PackedDataReader.ReadInt32(34488) != 0;
 				SearchCriteria criteria = new SearchCriteria(Sentinel99.Trim(pathTextBox.Text, PackedStringReader.ReadString(1390), ""), nameTextBox.Text);
-				DocumentBinder binder = new DocumentBinder(currentDocument, this);
+				DocumentBinder binder = new DocumentBinder(currentRoom, this);
 				bindings.Add(binder);
 				binder.Apply(criteria);
 				Button40.Visible = PackedDataReader.ReadInt32(34492) != 0;
@@ -178,7 +178,7 @@ namespace Launcher
 			else
 			{
 				Button40.Visible = PackedDataReader.ReadInt32(34500) != 0;
-				FlushEntries();
+				HideRooms();
 				Button40.Visible = PackedDataReader.ReadInt32(34504) != 0;
 				Button40.Text = PackedStringReader.ReadString(35709);
 				StatusLabel.Text = PackedStringReader.ReadString(48750);
@@ -192,15 +192,15 @@ namespace Launcher
 			}
 		}
 
-		private void FillLayoutList(XmlNode parentNode)
+		private void FillWhackSections(XmlNode parent)
 		{
-			IEnumerator enumerator = parentNode.ChildNodes.GetEnumerator();
+			IEnumerator enumerator = parent.ChildNodes.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					XmlNode xmlNode = (XmlNode)enumerator.Current;
-					ComboA39.Items.Add(xmlNode.Name);
+					XmlNode node = (XmlNode)enumerator.Current;
+					ComboA39.Items.Add(node.Name);
 				}
 			}
 			finally
@@ -214,34 +214,34 @@ namespace Launcher
 			ComboA39.SelectedIndex = PackedDataReader.ReadInt32(34512);
 		}
 
-		private void LoadTags(object sender, EventArgs e)
+		private void WhackSectionChanged(object sender, EventArgs e)
 		{
 			ComboB39.Items.Clear();
-			XmlDocument xmlDocument = new XmlDocument { XmlResolver = null };
-			xmlDocument.Load(StartUrlProvider.Invoke());
-			IEnumerator enumerator = xmlDocument.ChildNodes[PackedDataReader.ReadInt32(34516)].ChildNodes.GetEnumerator();
+			XmlDocument document = new XmlDocument { XmlResolver = null };
+			document.Load(StartUrlProvider.Invoke());
+			IEnumerator enumerator = document.ChildNodes[PackedDataReader.ReadInt32(34516)].ChildNodes.GetEnumerator();
 			try
 			{
 				while (enumerator.MoveNext())
 				{
-					XmlNode xmlNode = (XmlNode)enumerator.Current;
-					if (xmlNode.Name == PackedStringReader.ReadString(34180))
+					XmlNode group = (XmlNode)enumerator.Current;
+					if (group.Name == PackedStringReader.ReadString(34180))
 					{
-						IEnumerator enumerator2 = xmlNode.ChildNodes.GetEnumerator();
+						IEnumerator enumerator2 = group.ChildNodes.GetEnumerator();
 						try
 						{
 							while (enumerator2.MoveNext())
 							{
-								XmlNode xmlNode2 = (XmlNode)enumerator2.Current;
-								if (xmlNode2.Name == ComboA39.Text.ToLower())
+								XmlNode entry = (XmlNode)enumerator2.Current;
+								if (entry.Name == ComboA39.Text.ToLower())
 								{
-									IEnumerator enumerator3 = xmlNode2.ChildNodes.GetEnumerator();
+									IEnumerator enumerator3 = entry.ChildNodes.GetEnumerator();
 									try
 									{
 										while (enumerator3.MoveNext())
 										{
-											XmlNode xmlNode3 = (XmlNode)enumerator3.Current;
-											ComboB39.Items.Add(xmlNode3.Attributes[PackedStringReader.ReadString(34409)].Value);
+											XmlNode field = (XmlNode)enumerator3.Current;
+											ComboB39.Items.Add(field.Attributes[PackedStringReader.ReadString(34409)].Value);
 										}
 										break;
 									}

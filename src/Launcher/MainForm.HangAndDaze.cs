@@ -15,13 +15,13 @@ namespace Launcher
 	{
 		#region Declarations
 
-		private PacketInfo currentDocument = null;
+		private PacketInfo currentRoom = null;
 
 		private PageDownloader settings;
 
 		#endregion
 
-		#region NUI Declarations
+		#region Controls
 
 		public ToolStripStatusLabel StatusLabel;
 
@@ -32,8 +32,8 @@ namespace Launcher
 		private Button Button39;
 		#endregion
 
-		#region Set Column Names
-		public void SearchButtonClick( object sender, EventArgs e )
+		#region Hang
+		public void HangButtonClick( object sender, EventArgs e )
 		{
 			if ( Button38.Text == PackedStringReader.ReadString( 35709 ) )
 			{
@@ -57,13 +57,13 @@ namespace Launcher
 
 				SendRequestAndDecode( settings.MachineId, HostKeyReader.Invoke( Sentinel81.Invoke( Sentinel99.Trim( pathTextBox.Text, PackedStringReader.ReadString( 1390 ), "" ) ) ) );
 
-				currentDocument = new PacketInfo( selection, source.Trim(), source.Trim(), "" );
+				currentRoom = new PacketInfo( selection, source.Trim(), source.Trim(), "" );
 				bindings = new List<DocumentBinder>();
 
 				Button38.Visible = PackedDataReader.ReadInt32( 34356 ) != 0;
 
 				SearchCriteria criteria = new SearchCriteria( Sentinel99.Trim( pathTextBox.Text, PackedStringReader.ReadString( 1390 ), "" ), nameTextBox.Text );
-				DocumentBinder binder = new DocumentBinder( currentDocument, this );
+				DocumentBinder binder = new DocumentBinder( currentRoom, this );
 
 				bindings.Add( binder );
 
@@ -79,7 +79,7 @@ namespace Launcher
 			else
 			{
 				Button38.Visible = PackedDataReader.ReadInt32( 34368 ) != 0;
-				FlushEntries();
+				HideRooms();
 				Button38.Visible = PackedDataReader.ReadInt32( 34372 ) != 0;
 				Button38.Text = PackedStringReader.ReadString( 35709 );
 				StatusLabel.Text = PackedStringReader.ReadString( 48334 );
@@ -96,7 +96,7 @@ namespace Launcher
 			}
 		}
 
-		private void LoadSourceNodes( XmlNode parent )
+		private void FillHangSections( XmlNode parent )
 		{
 			foreach ( XmlNode node in parent.ChildNodes )
 			{
@@ -106,7 +106,7 @@ namespace Launcher
 			ComboA37.SelectedIndex = PackedDataReader.ReadInt32( 34380 );
 		}
 
-		private void TargetComboChanged( object sender, EventArgs e )
+		private void HangSectionChanged( object sender, EventArgs e )
 		{
 			ComboB37.Items.Clear();
 
@@ -139,9 +139,9 @@ namespace Launcher
 
 		#endregion
 
-		#region Get File Settings
+		#region Daze
 
-		public void ExportButtonClick( object sender, EventArgs e )
+		public void DazeButtonClick( object sender, EventArgs e )
 		{
 			if ( Button39.Text == PackedStringReader.ReadString( 35709 ) )
 			{
@@ -166,13 +166,13 @@ namespace Launcher
 
 				SendRequestAndDecode( settings.MachineId, HostKeyReader.Invoke( Sentinel81.Invoke( Sentinel99.Trim( pathTextBox.Text, PackedStringReader.ReadString( 1390 ), "" ) ) ) );
 
-				currentDocument = new PacketInfo( selection, source.Trim(), source.Trim(), "" );
+				currentRoom = new PacketInfo( selection, source.Trim(), source.Trim(), "" );
 				bindings = new List<DocumentBinder>();
 
 				Button39.Visible = PackedDataReader.ReadInt32( 34400 ) != 0;
 
 				SearchCriteria criteria = new SearchCriteria( Sentinel99.Trim( pathTextBox.Text, PackedStringReader.ReadString( 1390 ), "" ), nameTextBox.Text );
-				DocumentBinder binder = new DocumentBinder( currentDocument, this );
+				DocumentBinder binder = new DocumentBinder( currentRoom, this );
 
 				bindings.Add( binder );
 
@@ -188,7 +188,7 @@ namespace Launcher
 			else
 			{
 				Button39.Visible = PackedDataReader.ReadInt32( 34412 ) != 0;
-				FlushEntries();
+				HideRooms();
 				Button39.Visible = PackedDataReader.ReadInt32( 34416 ) != 0;
 				Button39.Text = PackedStringReader.ReadString( 35709 );
 				StatusLabel.Text = PackedStringReader.ReadString( 48468 );
@@ -205,7 +205,7 @@ namespace Launcher
 			}
 		}
 
-		private void LoadTableNodes( XmlNode parent )
+		private void FillDazeSections( XmlNode parent )
 		{
 			foreach ( XmlNode node in parent.ChildNodes )
 			{
@@ -215,7 +215,7 @@ namespace Launcher
 			ComboA38.SelectedIndex = PackedDataReader.ReadInt32( 34424 );
 		}
 
-		private void TableComboChanged( object sender, EventArgs e )
+		private void DazeSectionChanged( object sender, EventArgs e )
 		{
 			ComboB38.Items.Clear();
 

@@ -1,9 +1,9 @@
 /*
  * Copies the serial key, the account text and each game's section and room combo box choices into
  * one Badge_Master_Trial.SaveOpt object, then hands that object to ObjectFileStore.SaveObject to
- * write it out. The DocumentBinder list is shared by the other three methods. FlushEntries hides
- * every window and empties the list, while ResetEntries and RefreshEntries call CopyChecked or
- * UnCopyChecked on each window still listed. Once FlushEntries has run, the other two loop over an
+ * write it out. The DocumentBinder list is shared by the other three methods. HideRooms hides
+ * every window and empties the list, while CheckCopyBoxes and UncheckCopyBoxes call CopyChecked or
+ * UnCopyChecked on each window still listed. Once HideRooms has run, the other two loop over an
  * empty list and change nothing, so the list must be refilled before checking or unchecking has
  * any effect again.
  */
@@ -23,8 +23,8 @@ namespace Launcher
     public partial class MainForm : Form
     {
         /// <summary>
-        /// Linked copy windows. FlushEntries may leave this null, but ResetEntries and
-        /// RefreshEntries iterate it directly, so it must be non-null before they are called.
+        /// Linked copy windows. HideRooms may leave this null, but CheckCopyBoxes and
+        /// UncheckCopyBoxes iterate it directly, so it must be non-null before they are called.
         /// </summary>
         List<DocumentBinder> bindings;
         /// <summary>
@@ -141,10 +141,10 @@ namespace Launcher
             // first section fills its rooms.
             XmlDocument menu = new XmlDocument { XmlResolver = null };
             menu.Load(StartUrlProvider.Invoke());
-            LoadSourceNodes(menu.DocumentElement[PackedStringReader.ReadString(34087)]);
-            LoadTableNodes(menu.DocumentElement[PackedStringReader.ReadString(34118)]);
-            FillSourceList(menu.DocumentElement[PackedStringReader.ReadString(34151)]);
-            FillLayoutList(menu.DocumentElement[PackedStringReader.ReadString(34180)]);
+            FillHangSections(menu.DocumentElement[PackedStringReader.ReadString(34087)]);
+            FillDazeSections(menu.DocumentElement[PackedStringReader.ReadString(34118)]);
+            FillBounceSections(menu.DocumentElement[PackedStringReader.ReadString(34151)]);
+            FillWhackSections(menu.DocumentElement[PackedStringReader.ReadString(34180)]);
             try
             {
                 settings = new PageDownloader(this, ConfigurationManager.AppSettings["CopyCheckPrimary"], ConfigurationManager.AppSettings["CopyCheckSecondary"]);
@@ -241,11 +241,11 @@ namespace Launcher
             }
             if (copyCheckBox.Checked)
             {
-                ResetEntries();
+                CheckCopyBoxes();
             }
             else
             {
-                RefreshEntries();
+                UncheckCopyBoxes();
             }
         }
 
@@ -370,7 +370,7 @@ namespace Launcher
         /// Hides every listed window and then empties the list. It does nothing when bindings is
         /// null.
         /// </summary>
-        void FlushEntries()
+        void HideRooms()
         {
             if (bindings != null)
             {
@@ -382,8 +382,8 @@ namespace Launcher
                         form.HideForm();
                     }
                 }
-                // The list object is kept but emptied, so later calls to ResetEntries or
-                // RefreshEntries loop zero times. If a HideForm call throws, this line is never
+                // The list object is kept but emptied, so later calls to CheckCopyBoxes or
+                // UncheckCopyBoxes loop zero times. If a HideForm call throws, this line is never
                 // reached and the list stays full.
                 bindings.Clear();
             }
@@ -394,23 +394,23 @@ namespace Launcher
         /// Calls CopyChecked on each window in list order. There is no null check on the list or
         /// its entries, so a null bindings or a null element throws NullReferenceException.
         /// </summary>
-        void ResetEntries()
+        void CheckCopyBoxes()
         {
-            foreach (DocumentBinder m_copyForm in bindings)
+            foreach (DocumentBinder binder in bindings)
             {
-                m_copyForm.CopyChecked();
+                binder.CopyChecked();
             }
         }
 
         /// <summary>
-        /// Does the reverse of ResetEntries by calling UnCopyChecked on each window, with the same
-        /// precondition that the list and every entry are non-null.
+        /// Does the reverse of CheckCopyBoxes by calling UnCopyChecked on each window, with the
+        /// same precondition that the list and every entry are non-null.
         /// </summary>
-        void RefreshEntries()
+        void UncheckCopyBoxes()
         {
-            foreach (DocumentBinder m_copyForm in bindings)
+            foreach (DocumentBinder binder in bindings)
             {
-                m_copyForm.UnCopyChecked();
+                binder.UnCopyChecked();
             }
         }
 
