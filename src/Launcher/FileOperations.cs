@@ -19,10 +19,9 @@ namespace Launcher
             private string path = "";
             public TextFileStream(string path)
             {
-                FileStream fileStream = null;
                 // The reader and writer share this stream's position, and the reader buffers ahead
                 // of the lines it has returned, so WriteText puts the position back after writing.
-                fileStream = new FileStream(path, FileMode.Open);
+                FileStream fileStream = new FileStream(path, FileMode.Open);
                 this.reader = new StreamReader(fileStream);
                 this.writer = new StreamWriter(fileStream);
                 this.path = path;
